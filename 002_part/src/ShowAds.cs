@@ -1,0 +1,13 @@
+using UnityEngine;
+
+//Ads
+using GoogleMobileAds.Api;
+
+[System.Serializable]
+public class ShowAds : MonoBehaviour {
+
+    void Start() {
+        // Requests the interstitial as soon as this object starts.
+        AdmobAd.Instance().ShowInterstitialAd();
+    }
+}
