@@ -106,11 +106,11 @@ public class ChartboostAd
 	}
 	
 	public void ShowInterstitialAd() {
-	
-		
+		ChartboostAdAndroid.Instance().ShowInterstitialAd(null);
 	}
 	
 	public void ShowInterstitialAd(String location) {
+		ChartboostAdAndroid.Instance().ShowInterstitialAd(location);
 	}
 	
 	/**
@@ -136,6 +136,7 @@ public class ChartboostAd
 	}
 	 
 	public void ShowMoreAppsAd() {
+		ChartboostAdAndroid.Instance().ShowMoreAppsAd(null);
 	}
 	
 	/**
@@ -162,16 +163,15 @@ public class ChartboostAd
 	}
 	
 	public void ShowRewardedVideoAd() {
-		
-		
+		ChartboostAdAndroid.Instance().ShowRewardedVideoAd(null);
 	}
 	
 	public void ShowRewardedVideoAd(String location) {
+		ChartboostAdAndroid.Instance().ShowRewardedVideoAd(location);
 	}
 
 	public void ShowMoreAppsAd(String location) {
-		
-		
+		ChartboostAdAndroid.Instance().ShowMoreAppsAd(location);
 	}
 	#endregion
 	

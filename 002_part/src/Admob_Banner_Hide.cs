@@ -16,9 +16,9 @@ public class Admob_Banner_Hide : MonoBehaviour {
 
         while (true) {
             yield return new WaitForSeconds(1);
-            // Polls once per second and compares against true; the matching branch is empty, so
-            // nothing changes yet.
+            // Polls once per second: once the game can be played, the banner is hidden.
             if (Controller.canPlay == h) {
+                Admob_Banner_Load.bannerView.Hide();
             }
         }
     }

@@ -6,9 +6,12 @@ using GoogleMobileAds.Api;
 [System.Serializable]
 public class Admob_Banner_Load : MonoBehaviour {
 
-    /// <summary>
-    /// Empty hook, so attaching this component loads no banner.
-    /// </summary>
+    public string adUnitId;
+    // Kept here for Admob_Banner_Show, Admob_Banner_Hide and Admob_Banner_Refresh.
+    public static BannerView bannerView;
+
     void Start() {
+        bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
+        bannerView.LoadAd(new AdRequest.Builder().Build());
     }
 }

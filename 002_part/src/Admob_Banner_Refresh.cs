@@ -14,8 +14,10 @@ public class Admob_Banner_Refresh : MonoBehaviour {
     }
 
    IEnumerator Refresh() {
-        // Loops forever on a thirty-second wait, with no work between waits.
-        while (true)
+        // Loads the banner again every thirty seconds.
+        while (true) {
             yield return new WaitForSeconds(30);
+            Admob_Banner_Load.bannerView.LoadAd(new AdRequest.Builder().Build());
+        }
     }
 }

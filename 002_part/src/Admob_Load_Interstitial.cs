@@ -10,6 +10,6 @@ public class Admob_Load_Interstitial : MonoBehaviour {
     IEnumerator Start() {
         // Waits one second after the scene starts before requesting the interstitial.
         yield return new WaitForSeconds(1);
-        AdmobAd.Instance().LoadInterstitialAd(true);
+        ChartboostAd.Instance().LoadInterstitialAd(true);
     }
 }

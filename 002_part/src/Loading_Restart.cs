@@ -13,7 +13,7 @@ public class Loading_Restart : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start()
 	{
-		AdmobAd.Instance().ShowInterstitialAd();
+		ChartboostAd.Instance().ShowInterstitialAd();
 		controller = GameObject.Find("Controller");
 		yield return new WaitForSeconds(0.2f);
 		// DontRequireReceiver means no error is raised if nothing on Controller handles SetInt.

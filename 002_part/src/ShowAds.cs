@@ -8,6 +8,6 @@ public class ShowAds : MonoBehaviour {
 
     void Start() {
         // Requests the interstitial as soon as this object starts.
-        AdmobAd.Instance().ShowInterstitialAd();
+        ChartboostAd.Instance().ShowInterstitialAd();
     }
 }
