@@ -1,6 +1,3 @@
-using System;
-
-
 /// <summary>
 /// The calls ChartboostAdAndroid makes to reach the Java plugin; ChartboostAd hands in the JNI-backed one.
 /// </summary>
