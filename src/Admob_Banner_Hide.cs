@@ -12,12 +12,10 @@ public class Admob_Banner_Hide : MonoBehaviour {
     }
 
     IEnumerator HideBanner() {
-        bool h = true;
-
         while (true) {
             yield return new WaitForSeconds(1);
             // Polls once per second: once the game can be played, the banner is hidden.
-            if (Controller.canPlay == h) {
+            if (Controller.canPlay) {
                 Admob_Banner_Load.bannerView.Hide();
             }
         }
